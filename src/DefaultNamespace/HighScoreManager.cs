@@ -11,7 +11,7 @@ namespace DefaultNamespace
     {
         /// <summary>
         /// Reads the saved leaderboard file with DTD processing prohibited and no external
-        /// resolver; the property always returns a new empty list, whether or not the file exists.
+        /// resolver; the property returns the entries it read, and a new empty list where there is no file.
         /// </summary>
         public List<HighScoreEntry> AllScores
         {
@@ -23,7 +23,7 @@ namespace DefaultNamespace
                     using (FileStream fileStream = new FileStream(Application.persistentDataPath + "/HighScores/highscores.xml", FileMode.Open))
                     using (XmlReader reader = XmlReader.Create(fileStream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
                     {
-                        serializer.Deserialize(reader);
+                        return ((Leaderboard)serializer.Deserialize(reader)).entries;
                     }
                 }
                 
