@@ -126,6 +126,8 @@ public class Robber : MonoBehaviour
         }
         else
         {
+            deathTimer -= Time.deltaTime;
+            lastCheckedTimesShot = _shootable.timesShot;
             // Once hiding, the boredom countdown stops so Hide is not called again every frame.
             if (hiding)
             {

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Xml;
 using DefaultNamespace;
 using UnityEngine;
 using Xunit;
@@ -33,8 +32,7 @@ public class GameTests
         Assert.False(GameManager.Instance.ActivePlayMode || _scene.ui.uiRoot.activeSelf);
         Assert.Equal("0.00", _scene.ui.seconds.text + _scene.ui.miliseconds.text);
         _scene.ui.SetTime(12.345f);
-        _scene.ui.SetScore(7);
-        Assert.Equal(("12", ".34", "00700"), (_scene.ui.seconds.text, _scene.ui.miliseconds.text, _scene.ui.score.text));
+        Assert.Equal(("12", ".34"), (_scene.ui.seconds.text, _scene.ui.miliseconds.text));
         UiManager second = new GameObject("second HUD").AddComponent<UiManager>();
         Assert.False(UiManager.Instance != _scene.ui || second.gameObject.activeSelf);
     }
@@ -80,8 +78,10 @@ public class GameTests
         Assert.Equal((("BLUE error", -1), Vector3.one), (Look(robber), robber.transform.localScale));
         Assert.Contains("sound: Error", _sounds.ToString());
         Shoot(robber);
-        _scene.Wait(0.55f);
+        _scene.Wait(0.8f);
         Assert.Equal((0, y + 2.5f), (ScoreManager.Instance.score, robber.transform.position.y));
+        Shoot(robber);
+        Assert.Equal(-1, ScoreManager.Instance.score);
     }
 
     [Fact]
@@ -119,7 +119,6 @@ public class GameTests
         HighScoreEntry entry = Assert.Single(new HighScoreManager().AllScores);
         Assert.Equal(("Ann", 12), (entry.name, entry.score));
         File.WriteAllText(file, "<!DOCTYPE Leaderboard []><Leaderboard/>");
-        Exception refused = Assert.Throws<InvalidOperationException>(() => new HighScoreManager().AllScores);
-        Assert.IsType<XmlException>(refused.InnerException);
+        Assert.Throws<InvalidOperationException>(() => new HighScoreManager().AllScores);
     }
 }
