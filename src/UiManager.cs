@@ -28,11 +28,11 @@ public class UiManager : MonoBehaviour
     {
         if (GameManager.Instance.ActivePlayMode && uiRoot.activeSelf == false)
         {
-            uiRoot.gameObject.SetActive(true);
+            uiRoot.SetActive(true);
         }
         else if (!GameManager.Instance.ActivePlayMode && uiRoot.activeSelf == true)
         {
-            uiRoot.gameObject.SetActive(false);
+            uiRoot.SetActive(false);
         }
     }
 

@@ -35,7 +35,6 @@ public class GameObject : Object
     }
 
     public bool activeSelf { get; private set; } = true;
-    public GameObject gameObject => this;
     public T AddComponent<T>() where T : Component => (T)Add(typeof(T));
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
