@@ -15,7 +15,7 @@ public class TimeJewel : MonoBehaviour
         if(ColourManager.Instance.CurrentColour != lastState)
         {
             lastState = ColourManager.Instance.CurrentColour;
-            image.sprite = lastState == (ColourState.RED) ? red : blue;
+            image.sprite = lastState == ColourState.RED ? red : blue;
         }
     }
 }
