@@ -42,7 +42,7 @@ public class UiManager : MonoBehaviour
     public void SetTime(float time)
     {
         seconds.text =  Mathf.FloorToInt(time).ToString();
-        miliseconds.text = "." + (Mathf.FloorToInt((time % 1) * 100)).ToString("00");
+        miliseconds.text = "." + Mathf.FloorToInt((time % 1) * 100).ToString("00");
     }
     
     /// <summary>
