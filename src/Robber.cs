@@ -44,7 +44,7 @@ public class Robber : MonoBehaviour
             SpawnLocation spawnLocation = transform.parent.GetComponent<SpawnLocation>();
             if (spawnLocation != null)
             {
-                this._assignedSpawnLocation = spawnLocation;
+                _assignedSpawnLocation = spawnLocation;
             }
 
             return spawnLocation;
